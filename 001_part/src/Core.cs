@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Xml.XPath;
 using UnityEngine;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Xml.XPath;
 using System.Collections;
 using UnityEngine;

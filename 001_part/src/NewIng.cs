@@ -22,7 +22,7 @@ public class NewIng : MonoBehaviour {
 
   private string captionText = "Chees";
 
-	void Start () {
+	public void Start () {
 		NewIng.INSTANCE = this;
   
    nextTexture = Resources.Load("Menu/PlayButton") as Texture2D;
