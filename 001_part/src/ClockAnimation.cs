@@ -126,6 +126,13 @@ public class ClockAnimation : MonoBehaviour
 
     private void OnGUI()
     {
+        if (Style.activeCup)
+        {
+            Style.setScaleMatrix();
+            GUI.DrawTexture(new Rect(50, 95, 64, 64), Style.activeCup);
+            Style.resetScaleMatrix();
+        }
+
         if (Core.JUNIOR)
         {
             drawHeart();
@@ -153,13 +160,6 @@ public class ClockAnimation : MonoBehaviour
         GUIUtility.RotateAroundPivot((float)(timespan.TotalHours) * hoursToDegrees, new Vector2(hoursTextureRect.x + hoursTextureRect.width / 2, hoursTextureRect.y + hoursTextureRect.height / 2));
         GUI.DrawTexture(hoursTextureRect, hoursTexture);
         GUIUtility.RotateAroundPivot(-(float)(timespan.TotalHours) * hoursToDegrees, new Vector2(hoursTextureRect.x + hoursTextureRect.width / 2, hoursTextureRect.y + hoursTextureRect.height / 2));
-
-        if (Style.activeCup)
-        {
-            Style.setScaleMatrix();
-            GUI.DrawTexture(new Rect(50, 95, 64, 64), Style.activeCup);
-            Style.resetScaleMatrix();
-        }
     }
 
     public static void reset(int delay)

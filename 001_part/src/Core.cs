@@ -191,6 +191,8 @@ public class Core : MonoBehaviour {
 		
 		_burgerClass.grill = _burger.AddComponent("GrillClass") as GrillClass;
 		
+		_burger.AddComponent("GrillCleaner");
+		
 		_table = new GameObject();
 		
 		_table.AddComponent("CoinClass");

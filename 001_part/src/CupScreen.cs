@@ -80,9 +80,9 @@ public class CupScreen : MonoBehaviour {
 		
 		int savedCup = PlayerPrefs.GetInt("cup");
 		
-		// Because gold is 1, this skips the award when the new cup equals or is worse than the
-		// saved one. With nothing saved (0), any cup passes, since every cup is at least 1.
-		if(cup <= savedCup){
+		// Gold is 1, so a better cup has a smaller number. The award shows when nothing is saved (0)
+		// or the new cup is better than the saved one; an equal or worse cup is skipped.
+		if(savedCup != 0 && cup >= savedCup){
 			this.hideScreen();
 			
 			EndScreenClass.showEndScreen();

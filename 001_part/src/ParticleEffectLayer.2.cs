@@ -53,6 +53,9 @@ public class ParticleEffectLayer : MonoBehaviour {
 	}
 	
 	public static void createStarExplode(float px, float py){
+		GameObject go = new GameObject();
+		ParticleStarExplode ps = go.AddComponent("ParticleStarExplode") as ParticleStarExplode;
+		ps.setSettings(px, py, px, py - 100, 100, 0);
 	}
 	
 	public static void createSmoke(int id, float px, float py){

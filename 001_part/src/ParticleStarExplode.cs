@@ -54,6 +54,8 @@ public class ParticleStarExplode : MonoBehaviour {
 		if(_time<0){
 			return;
 		}
+		_px = linearTween(_time, _spx, _stx-_spx, _duration);
+		_py = linearTween(_time, _spy, _sty-_spy, _duration);
 		if(_time>_duration){
 			kill();
 		}
