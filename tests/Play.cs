@@ -40,10 +40,11 @@ public static class Play
 	}
 
 	/// <summary>
-	/// Runs a static method of the tests in a fresh context, where it can start a scene and call the
-	/// game's code as a caller would; returns all that was printed.
+	/// Runs a method of the tests (static, or a lambda that captures nothing) with the given
+	/// arguments in a fresh context, where it can start a scene and call the game's code as a caller
+	/// would; returns all that was printed.
 	/// </summary>
-	public static string Isolated(Action body)
+	public static string Isolated(Delegate body, params object[] args)
 	{
 		return InFresh(context =>
 		{
@@ -55,7 +56,7 @@ public static class Play
 			MethodBase method = tests.ManifestModule.ResolveMethod(body.Method.MetadataToken);
 			try
 			{
-				method.Invoke(method.IsStatic ? null : Activator.CreateInstance(method.DeclaringType, true), null);
+				method.Invoke(method.IsStatic ? null : Activator.CreateInstance(method.DeclaringType, true), args);
 			}
 			catch (TargetInvocationException e)
 			{

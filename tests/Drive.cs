@@ -1,0 +1,38 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+
+/// <summary>Frames and taps for a test that runs inside a fresh context, as the host makes them.</summary>
+public static class Drive
+{
+	public static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++) Engine.Frame();
+	}
+
+	public static void Click(float x, float y)
+	{
+		Input.SetPointer(x, y, true);
+		Engine.Frame();
+		Input.SetPointer(x, y, false);
+		Engine.Frame();
+	}
+
+	/// <summary>Whether the last frame drew an item that matches the pattern.</summary>
+	public static bool Shows(string pattern) { return Engine.Listing.Any(l => Regex.IsMatch(l, pattern)); }
+
+	/// <summary>The game's scene, started and past its first frames.</summary>
+	public static void Game()
+	{
+		Scenes.Game();
+		Frames(2);
+	}
+
+	/// <summary>The game with level n running, started as the level menu starts it.</summary>
+	public static void Level(int n)
+	{
+		Game();
+		Core.startLevelWithNumber(n);
+		Frames(2);
+	}
+}
