@@ -8,7 +8,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { ARGB32 = 5, RGBA32 = 4 }
+	public enum TextureFormat { ARGB32 }
 
 	public class Texture : Object
 	{
@@ -95,7 +95,7 @@ namespace UnityEngine
 
 		internal void List(List<string> drawn)
 		{
-			if (!enabled || texture == null) return;
+			if (texture == null) return;
 			Vector3 p = transform.position, s = transform.localScale;
 			float w = s.x * Screen.width + pixelInset.width, h = s.y * Screen.height + pixelInset.height;
 			float x = p.x * Screen.width - s.x * Screen.width / 2 + pixelInset.x;
@@ -109,7 +109,7 @@ namespace UnityEngine
 		private static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
 		/// <summary>The folder Resources.Load reads; Resources beside the program.</summary>
-		public static string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+		private static readonly string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		/// <summary>A .png as a Texture2D, a .wav as an AudioClip, an .xml or .txt as a TextAsset; null where none is.</summary>
 		public static Object Load(string path)

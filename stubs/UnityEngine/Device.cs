@@ -7,7 +7,7 @@ using System.Net;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
+	public enum RuntimePlatform { Android }
 
 	public static class Application
 	{

@@ -89,7 +89,7 @@ namespace UnityEngine
 
 		private static void Run(MonoBehaviour b, string message)
 		{
-			if (b.destroyed || !b.enabled) return;
+			if (b.destroyed) return;
 			if (!b.started)
 			{
 				b.started = true;

@@ -44,8 +44,8 @@ namespace UnityEngine
 
 	public class GUIContent
 	{
-		public string text = string.Empty;
-		public Texture image;
+		private readonly string text = string.Empty;
+		private readonly Texture image;
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(Texture image) { this.image = image; }
 		internal string Describe() { return image != null ? image.name : text; }

@@ -134,14 +134,14 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(Type type)
+		internal Component GetComponent(Type type)
 		{
 			foreach (Component c in components)
 				if (!c.destroyed && type.IsInstanceOfType(c)) return c;
 			return null;
 		}
 
-		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
+		internal T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
 		internal override void DestroyNow()
 		{
@@ -164,8 +164,6 @@ namespace UnityEngine
 
 		public Component GetComponent(string className) { return gameObject.GetComponent(className); }
 
-		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-
 		internal override void DestroyNow()
 		{
 			if (destroyed) return;
@@ -177,7 +175,6 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour
