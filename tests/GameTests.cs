@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>Each job of the game, played through Core's scene as a player taps it.</summary>
 public class GameTests
 {
-	private static bool Shows(string[] screen, string pattern) { return screen.Any(l => Regex.IsMatch(l, pattern)); }
-
 	[Fact]
 	public void StartShowsTheMenuWithMusicAndBannersThatOpenTheStore()
 	{
@@ -14,7 +12,7 @@ public class GameTests
 		string[] menu = Play.LastScreen(output);
 		Assert.Contains("audio play Audio/MusicFor Kids Loop 1", output);
 		foreach (string title in new[] { "Career", "Free play", "Help", "Options" })
-			Assert.True(Shows(menu, "^label \"" + title + "\" 20,"), title);
+			Assert.True(Play.Shows(menu, "^label \"" + title + "\" 20,"), title);
 		Assert.Contains("texture \"Menu/feature\" 350,0 450x268", menu);
 		Assert.Contains("open market://details?id=com.seltelio.boat", output);
 		Assert.Contains("open market://details?id=com.seltelio.lumberjack", output);
@@ -32,8 +30,8 @@ public class GameTests
 		Assert.Contains("button \"Screen/Level/Background0Stars\" 95,94 106x106", levels);
 		Assert.Equal(17, levels.Count(l => l.StartsWith("button \"Screen/Level/BackgroundBlock\"")));
 		Assert.Contains("vibrate", parts[1]);
-		Assert.True(Shows(screens[1], "^label \"Career\""));
-		Assert.True(Shows(screens[2], "^label \"Goal: 4\\$\""));
+		Assert.True(Play.Shows(screens[1], "^label \"Career\""));
+		Assert.True(Play.Shows(screens[2], "^label \"Goal: 4\\$\""));
 		string[] level = screens[3];
 		Assert.Contains("label \"4$\" 210,28 120x30", level);
 		Assert.DoesNotContain("label \"Select Level\" 65,30 690x60", level);
@@ -54,7 +52,7 @@ public class GameTests
 		string[] burger = Play.LastScreen(output);
 		Assert.Contains("texture \"Ingredient2\" 284,352 128x64", burger);
 		Assert.Contains("texture \"Ingredient10\" 284,346 128x64", burger);
-		Assert.True(Shows(burger, "^texture \"Ingredient1\" "));
+		Assert.True(Play.Shows(burger, "^texture \"Ingredient1\" "));
 		Assert.DoesNotContain("texture \"Ingredient10\" 140,300 128x64", burger);
 	}
 
@@ -66,9 +64,9 @@ public class GameTests
 		string[] parts = output.Split("screen at frame");
 		string[] waiting = screens[0];
 		Assert.Contains("texture \"Cloud\" 320,-10 150x130", waiting);
-		Assert.True(Shows(waiting, "^texture \"progress_bar_2\" "));
-		Assert.True(Shows(waiting, "^texture \"Customers/Medium/Lips/lips[1-3]\" 355,"));
-		Assert.True(Shows(screens[1], "^texture \"Customers/Medium/Lips/lips[4-6]\" 355,"));
+		Assert.True(Play.Shows(waiting, "^texture \"progress_bar_2\" "));
+		Assert.True(Play.Shows(waiting, "^texture \"Customers/Medium/Lips/lips[1-3]\" 355,"));
+		Assert.True(Play.Shows(screens[1], "^texture \"Customers/Medium/Lips/lips[4-6]\" 355,"));
 		string[] after = screens[2];
 		Assert.Contains("texture \"JuniorStarOff\" 630,2 50x50", after);
 		Assert.Contains("texture \"JuniorStarOn\" 685,2 50x50", after);
@@ -85,18 +83,18 @@ public class GameTests
 		string[] parts = output.Split("screen at frame");
 		string[] served = screens[0];
 		Assert.Contains("texture \"Coins-icon\"", string.Join("\n", served));
-		Assert.True(Shows(served, "^texture \"Customers/Medium/Lips/lips[1-3]\" "));
+		Assert.True(Play.Shows(served, "^texture \"Customers/Medium/Lips/lips[1-3]\" "));
 		string[] paid = screens[1];
 		Assert.Contains("audio play Audio/coin", parts[1]);
-		Assert.True(Shows(paid, "^label \"\\+4\\$\" "));
+		Assert.True(Play.Shows(paid, "^label \"\\+4\\$\" "));
 		Assert.Contains("label \"4$\" 210,55 120x30", paid);
-		Assert.True(Shows(paid, "^texture \"coin\" "));
+		Assert.True(Play.Shows(paid, "^texture \"coin\" "));
 		string[] wrong = screens[2];
 		Assert.Contains("audio play Audio/Wrong1", parts[2]);
-		Assert.True(Shows(wrong, "^texture \"Customers/Medium/Lips/lips[7-9]\" "));
-		Assert.True(Shows(wrong, "^texture \"JuniorStarOff\" 63\\d,"));
+		Assert.True(Play.Shows(wrong, "^texture \"Customers/Medium/Lips/lips[7-9]\" "));
+		Assert.True(Play.Shows(wrong, "^texture \"JuniorStarOff\" 63\\d,"));
 		string[] binned = screens[3];
-		Assert.True(Shows(binned, "^label \"-2\\$\" "));
+		Assert.True(Play.Shows(binned, "^label \"-2\\$\" "));
 		Assert.Contains("label \"2$\" 210,55 120x30", binned);
 		Assert.DoesNotContain("texture \"Ingredient2\" 284,352 128x64", binned);
 	}
@@ -185,13 +183,13 @@ public class GameTests
 		Assert.Contains("audio pause Audio/Frying a Meal", parts[0]);
 		string[] paused = screens[0];
 		foreach (string title in new[] { "Continue", "Levels", "Options", "Menu" })
-			Assert.True(Shows(paused, "^label \"" + title + "\" 20,"), title);
+			Assert.True(Play.Shows(paused, "^label \"" + title + "\" 20,"), title);
 		Assert.Contains("texture \"Ingredient9\" 140,300 128x64", paused);
 		Assert.Contains("audio play Audio/Frying a Meal", parts[1]);
-		Assert.True(Shows(screens[1], "^slider \"1.00\" 150,70 500x80"));
-		Assert.True(Shows(screens[2], "^label \"Continue\" 20,"));
+		Assert.True(Play.Shows(screens[1], "^slider \"1.00\" 150,70 500x80"));
+		Assert.True(Play.Shows(screens[2], "^label \"Continue\" 20,"));
 		Assert.Contains("label \"Select Level\" 65,30 690x60", screens[3]);
-		Assert.True(Shows(screens[4], "^label \"Career\" 20,"));
+		Assert.True(Play.Shows(screens[4], "^label \"Career\" 20,"));
 	}
 
 	[Fact]

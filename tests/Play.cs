@@ -88,6 +88,12 @@ public static class Play
 			.Select(part => part.Split('\n').Skip(1).TakeWhile(l => l.StartsWith("  ")).Select(l => l.Trim()).ToArray()).ToArray();
 	}
 
+	/// <summary>Whether a screen listing has an item that matches the pattern.</summary>
+	public static bool Shows(string[] screen, string pattern)
+	{
+		return screen.Any(l => System.Text.RegularExpressions.Regex.IsMatch(l, pattern));
+	}
+
 	/// <summary>The items of the last screen listing in an output.</summary>
 	public static string[] LastScreen(string output) { return Screens(output).Last(); }
 }

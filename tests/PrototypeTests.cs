@@ -5,19 +5,17 @@ using Xunit;
 /// <summary>Each job of the prototype, played through CoreClass's scene.</summary>
 public class PrototypeTests
 {
-	private static bool Shows(string[] screen, string pattern) { return screen.Any(l => Regex.IsMatch(l, pattern)); }
-
 	[Fact]
 	public void LevelOnesCustomersWalkInOrderGetWorseAndWalkOff()
 	{
 		string[][] screens = Play.Screens(Play.Run("prototype", "wait 2;screen;wait 398;screen;wait 200;screen;wait 300;screen;wait 200;screen"));
 		Assert.Equal(3, screens[0].Count(l => l == "guitexture \"mouth1\" 529,166 32x32"));
-		Assert.True(Shows(screens[1], "^guitexture \"mouth1\" 7\\d,150 32x32"));
+		Assert.True(Play.Shows(screens[1], "^guitexture \"mouth1\" 7\\d,150 32x32"));
 		Assert.Contains("guitexture \"burger1\" 56,2 64x64", screens[1]);
-		Assert.True(Shows(screens[2], "^guitexture \"mouth2\" 7\\d,150 32x32"));
-		Assert.True(Shows(screens[3], "^guitexture \"mouth3\" 7\\d,150 32x32"));
+		Assert.True(Play.Shows(screens[2], "^guitexture \"mouth2\" 7\\d,150 32x32"));
+		Assert.True(Play.Shows(screens[3], "^guitexture \"mouth3\" 7\\d,150 32x32"));
 		Assert.DoesNotContain("guitexture \"burger1\" 56,2 64x64", screens[4]);
-		Assert.True(Shows(screens[4], "^guitexture \"mouth3\" -\\d+,150 32x32"));
+		Assert.True(Play.Shows(screens[4], "^guitexture \"mouth3\" -\\d+,150 32x32"));
 	}
 
 	[Fact]
@@ -38,7 +36,7 @@ public class PrototypeTests
 		Assert.Contains("guitexture \"Ingredient10\" 128,206 128x128", screen);
 		Assert.Contains("guitexture \"Ingredient11\" 128,202 128x128", screen);
 		Assert.Contains("guitexture \"Ingredient12\" 128,198 128x128", screen);
-		Assert.False(Shows(screen, "^guitexture \"Ingredient\\d+\" \\d+,\\d+ 64x64"));
+		Assert.False(Play.Shows(screen, "^guitexture \"Ingredient\\d+\" \\d+,\\d+ 64x64"));
 	}
 
 	[Fact]
@@ -48,10 +46,10 @@ public class PrototypeTests
 			+ "press 190 260;move 300 100;release 300 100;wait 2;screen;press 190 260;move 80 130;release 80 130;wait 2;screen;"
 			+ "wait 130;click 335 230;click 285 230;press 190 260;move 200 130;release 200 130;wait 2;screen"));
 		Assert.Contains("guitexture \"Ingredient2\" 128,214 128x128", screens[0]);
-		Assert.False(Shows(screens[1], "^guitexture \"Ingredient"));
-		Assert.True(Shows(screens[1], "^guitexture \"mouth1\" [67]\\d,150 32x32"));
-		Assert.False(Shows(screens[2], "^guitexture \"Ingredient"));
-		Assert.True(Shows(screens[2], "^guitexture \"mouth3\" 1[89]\\d,150 32x32"));
+		Assert.False(Play.Shows(screens[1], "^guitexture \"Ingredient"));
+		Assert.True(Play.Shows(screens[1], "^guitexture \"mouth1\" [67]\\d,150 32x32"));
+		Assert.False(Play.Shows(screens[2], "^guitexture \"Ingredient"));
+		Assert.True(Play.Shows(screens[2], "^guitexture \"mouth3\" 1[89]\\d,150 32x32"));
 	}
 
 	[Fact]
