@@ -77,9 +77,7 @@ namespace UnityEngine
 			if (m == null) return;
 			try
 			{
-				object result = m.Invoke(b, null);
-				IEnumerator routine = result as IEnumerator;
-				if (routine != null) StartCoroutine(b, routine);
+				m.Invoke(b, null);
 			}
 			catch (TargetInvocationException e)
 			{
@@ -143,17 +141,14 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator body;
-			public Coroutine handle;
 			public int frame;
 			public float until;
-			public Coroutine waitFor;
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
 		{
-			var r = new Routine { owner = owner, body = body, handle = new Coroutine() };
-			Step(r);
-			return r.handle;
+			Step(new Routine { owner = owner, body = body });
+			return new Coroutine();
 		}
 
 		private static void Step(Routine r)
@@ -169,10 +164,9 @@ namespace UnityEngine
 				more = false;
 			}
 			routines.Remove(r);
-			if (!more) { r.handle.done = true; return; }
+			if (!more) return;
 			r.frame = FrameCount;
 			r.until = 0;
-			r.waitFor = r.body.Current as Coroutine;
 			WaitForSeconds wait = r.body.Current as WaitForSeconds;
 			if (wait != null) r.until = Time.time + wait.seconds;
 			routines.Add(r);
@@ -184,7 +178,6 @@ namespace UnityEngine
 			{
 				if (r.owner.destroyed) { routines.Remove(r); continue; }
 				if (r.frame == FrameCount || Time.time < r.until - 1e-4f) continue;
-				if (r.waitFor != null && !r.waitFor.done) continue;
 				Step(r);
 			}
 		}

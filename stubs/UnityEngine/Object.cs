@@ -226,7 +226,6 @@ namespace UnityEngine
 
 	public sealed class Coroutine
 	{
-		internal bool done;
 	}
 
 	public class WaitForSeconds
