@@ -117,9 +117,9 @@ namespace UnityEngine
 
 		private static void Gui(GUI.EventType type)
 		{
-			var list = behaviours.Where(b => Method(b.GetType(), "OnGUI") != null && !b.destroyed).ToList();
 			// Ascending depth for events, ties in creation order; a repaint paints the other way.
-			list = list.OrderBy(b => b.guiDepth).ThenBy(b => b.order).ToList();
+			var list = behaviours.Where(b => Method(b.GetType(), "OnGUI") != null && !b.destroyed)
+				.OrderBy(b => b.guiDepth).ThenBy(b => b.order).ToList();
 			GUI.BeginEvent(type);
 			if (type == GUI.EventType.Repaint)
 			{
