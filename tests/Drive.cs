@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 
 /// <summary>Frames and taps for a test that runs inside a fresh context, as the host makes them.</summary>
@@ -19,7 +18,7 @@ public static class Drive
 	}
 
 	/// <summary>Whether the last frame drew an item that matches the pattern.</summary>
-	public static bool Shows(string pattern) { return Engine.Listing.Any(l => Regex.IsMatch(l, pattern)); }
+	public static bool Shows(string pattern) { return Play.Shows(Engine.Listing.ToArray(), pattern); }
 
 	/// <summary>The game's scene, started and past its first frames.</summary>
 	public static void Game()

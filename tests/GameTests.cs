@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Each job of the game, played through Core's scene as a player taps it.</summary>

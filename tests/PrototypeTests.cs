@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Each job of the prototype, played through CoreClass's scene.</summary>
