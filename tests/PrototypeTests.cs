@@ -7,7 +7,8 @@ public class PrototypeTests
 	[Fact]
 	public void LevelOnesCustomersWalkInOrderGetWorseAndWalkOff()
 	{
-		string[][] screens = Play.Screens(Play.Run("prototype", "wait 2;screen;wait 398;screen;wait 200;screen;wait 300;screen;wait 200;screen"));
+		string output = Play.Run("prototype", "wait 2;screen;wait 398;screen;wait 200;screen;wait 300;screen;wait 80;screen;wait 1420;screen");
+		string[][] screens = Play.Screens(output);
 		Assert.Equal(3, screens[0].Count(l => l == "guitexture \"mouth1\" 529,166 32x32"));
 		Assert.True(Play.Shows(screens[1], "^guitexture \"mouth1\" 7\\d,150 32x32"));
 		Assert.Contains("guitexture \"burger1\" 56,2 64x64", screens[1]);
@@ -15,6 +16,9 @@ public class PrototypeTests
 		Assert.True(Play.Shows(screens[3], "^guitexture \"mouth3\" 7\\d,150 32x32"));
 		Assert.DoesNotContain("guitexture \"burger1\" 56,2 64x64", screens[4]);
 		Assert.True(Play.Shows(screens[4], "^guitexture \"mouth3\" -\\d+,150 32x32"));
+		Assert.Empty(screens[5]);
+		Assert.Equal(4, output.Split('\n').Count(l => l == "customerOut"));
+		Assert.Single(output.Split('\n'), l => l == "Level end");
 	}
 
 	[Fact]
@@ -49,6 +53,9 @@ public class PrototypeTests
 		Assert.True(Play.Shows(screens[1], "^guitexture \"mouth1\" [67]\\d,150 32x32"));
 		Assert.False(Play.Shows(screens[2], "^guitexture \"Ingredient"));
 		Assert.True(Play.Shows(screens[2], "^guitexture \"mouth3\" 1[89]\\d,150 32x32"));
+
+		string[] bunOnly = Play.LastScreen(Play.Run("prototype", "wait 230;click 335 230;press 190 260;move 80 130;release 80 130;wait 2;screen"));
+		Assert.True(Play.Shows(bunOnly, "^guitexture \"mouth3\" [67]\\d,150 32x32"));
 	}
 
 	[Fact]

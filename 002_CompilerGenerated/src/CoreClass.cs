@@ -66,6 +66,9 @@ public class CoreClass : MonoBehaviour
 		createBurgerTypes();
 		// The template customer is parked off screen to the left; only its instances take part.
 		customer.transform.position = new Vector3(-1f, 0.05f, 0f);
+		// Customers report to customerOut when they have left. The template leaves at once from
+		// where it is parked, which customerOut counts as the one beyond the level's customers.
+		customer.core = this;
 		createCustomer();
 	}
 

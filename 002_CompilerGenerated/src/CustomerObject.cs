@@ -57,6 +57,8 @@ public class CustomerObject : MonoBehaviour
 
 	public GameObject cloud;
 
+	public CoreClass core;
+
 	public virtual void Start()
 	{
 		CustomerObject customerObject = this;
@@ -133,7 +135,7 @@ public class CustomerObject : MonoBehaviour
 			}
 			_waitingTime++;
 			// Past its patience, or after being served, the customer walks left until it is fully
-			// off screen.
+			// off screen, then reports out to the core and is removed.
 			if ((float)_waitingTime <= waitingTime)
 			{
 				return;
@@ -147,6 +149,8 @@ public class CustomerObject : MonoBehaviour
 			{
 				showBurger();
 			});
+			core.customerOut();
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		else if (transform.position.x - _moveSpeed > _targetX)
 		{
@@ -218,7 +222,8 @@ public class CustomerObject : MonoBehaviour
 	private void calculatePrice(Array burgerTypes)
 	{
 		CustomerObject customerObject = this;
-		bool flag = true;
+		// A burger with more or fewer ingredients than the recipe never matches.
+		bool flag = burgerTypes.length == _burgerType.length;
 		int length = _burgerType.length;
 		if (burgerTypes.length < _burgerType.length)
 		{

@@ -161,6 +161,11 @@ public class grill : MonoBehaviour
 
 	public virtual void addBurger()
 	{
+		// With all three slots taken no patty is added.
+		if ((bool)burger1 && (bool)burger2 && (bool)burger3)
+		{
+			return;
+		}
 		GameObject gameObject = new GameObject("burgerMeat");
 		gameObject.AddComponent("GUITexture");
 		gameObject.transform.localScale = Vector3.zero;
