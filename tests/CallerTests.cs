@@ -70,7 +70,6 @@ public class CallerTests
 			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "burger-shots-" + System.Guid.NewGuid())).FullName;
 			File.WriteAllText(Path.Combine(dir, "shot.png"), "picture");
 			bool made = !Directory.Exists("/sdcard/EasterEgg3DMaker/");
-			Directory.CreateDirectory("/sdcard/EasterEgg3DMaker/");
 			try
 			{
 				AndroidPlugin.screenToGallery(dir, "shot.png");

@@ -34,7 +34,7 @@ public class FontDemoTests
 	public void KerningMovesThePenAndALineBreakReturnsToTheMarginOneGlyphHeightDown()
 	{
 		var font = new BitmapFont(Font, 100, 0);
-		Assert.Equal("A@5,7:100,8 V@14,7:108,7 A@20,7:100,8 V@5,19:108,7 A@11,19:100,8", Places(font.GetSprites("AVA\nVA", 5, 7)));
+		Assert.Equal("A@5,7:100,8 V@12,7:108,7 A@20,7:100,8 V@5,19:108,7 A@13,19:100,8", Places(font.GetSprites("AVA\nVA", 5, 7)));
 	}
 
 	[Fact]

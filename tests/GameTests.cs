@@ -34,6 +34,10 @@ public class GameTests
 		string[] level = screens[3];
 		Assert.Contains("label \"4$\" 210,28 120x30", level);
 		Assert.DoesNotContain("label \"Select Level\" 65,30 690x60", level);
+
+		string prefs = Moves.Saved(("Carrer", 1), ("L1", 3), ("L2", 0));
+		string[] chosen = Play.LastScreen(Play.Run("game", "click 140 60;wait 60;click 148 147;wait 30;click 254 147;wait 200;screen", prefs));
+		Assert.Contains("label \"4$\" 210,28 120x30", chosen);
 	}
 
 	[Fact]
@@ -107,6 +111,8 @@ public class GameTests
 		string prefs = Play.NewPrefs();
 		string output = Play.Run("game", TwoBurgersOnLevel1 + ";wait 340;screen;click 413 328;wait 60;screen", prefs);
 		string[] end = Play.Screens(output)[0];
+		string reveal = output.Split("screen at frame")[0].Split("ad ShowAds")[1];
+		Assert.Equal(3, reveal.Split('\n').Count(l => l == "audio play Audio/click"));
 		Assert.Contains("texture \"endScreen\" 0,0 800x480", end);
 		Assert.Equal(3, end.Count(l => l.StartsWith("texture \"Star\"")));
 		Assert.Contains("label \"Excellent!\" 238,20 335x52", end);
@@ -119,6 +125,16 @@ public class GameTests
 		string[] levels = Play.LastScreen(Play.Run("game", "click 140 60;wait 60;screen", prefs));
 		Assert.Contains("button \"Screen/Level/Background3Stars\" 95,94 106x106", levels);
 		Assert.Contains("button \"Screen/Level/Background0Stars\" 201,94 106x106", levels);
+	}
+
+	[Fact]
+	public void ALevelEndedByItsCoinsWhileItsLastCustomersWaitEndsOnce()
+	{
+		string output = Play.Run("game", Moves.Level1 + ";" + Moves.RightBurger + ";" + Moves.Serve(390) + ";" + Moves.RightBurger + ";" + Moves.Serve(630)
+			+ ";" + Moves.RightBurger + ";" + Moves.Serve(150) + ";" + Moves.RightBurger + ";" + Moves.Serve(390) + ";click 386 250;"
+			+ Moves.RightBurger + ";" + Moves.Serve(630) + ";click 616 250;wait 400;screen");
+		Assert.Single(output.Split('\n'), l => l == "ad ShowAds");
+		Assert.Contains("texture \"endScreen\" 0,0 800x480", Play.LastScreen(output));
 	}
 
 	[Fact]

@@ -73,6 +73,32 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void AnEndScreenButtonTappedAgainDuringItsFadeActsOnce()
+	{
+		Play.Isolated(() =>
+		{
+			Drive.Level(1);
+			CoinClass.addCoin(2, 1, 5);
+			Drive.Frames(30);
+			Drive.Click(386, 250);
+			Drive.Frames(340);
+			Drive.Click(413, 328);
+			Drive.Click(413, 328);
+			Drive.Frames(400);
+			Assert.Equal(1, Engine.Listing.Count(l => l.StartsWith("texture \"Customers/Medium/Face\"")));
+			CoinClass.addCoin(2, 1, 5);
+			Drive.Frames(30);
+			Drive.Click(386, 250);
+			Drive.Frames(340);
+			Drive.Click(528, 328);
+			Drive.Click(528, 328);
+			Drive.Frames(60);
+			Assert.Contains("label \"12$\" 210,28 120x30", Engine.Listing);
+			Assert.False(Drive.Shows("New Ingredient"));
+		});
+	}
+
+	[Fact]
 	public void TheThirdLostHeartEndsTheLevelOnceItsShakeIsOver()
 	{
 		string output = Play.Isolated(() =>
@@ -94,7 +120,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void AnUntappedCoinBlinksAndGoesButCountsWhileBlinkedOut()
+	public void ACoinCountsATapOverItsWholeAreaWhilePoppingInOrBlinkedOutAndGoesUntapped()
 	{
 		Play.Isolated(() =>
 		{
@@ -115,6 +141,12 @@ public class RuleTests
 			Drive.Frames(100);
 			Assert.False(Drive.Shows("Coins-icon"));
 			Assert.False(Drive.Shows("^button \"\" 32,195 128x110"));
+
+			CoinClass.addCoin(1, 1, 2);
+			CoinClass.addCoin(2, 1, 4);
+			Drive.Frames(1);
+			Drive.Click(330, 200);
+			Assert.Equal(7, CoinClass.getWorth());
 		});
 	}
 
@@ -126,7 +158,7 @@ public class RuleTests
 			var levels = new LevelsData();
 			levels.Start();
 			int seeds = levels.level100.Count;
-			int[] tiers = { 1, 2, 3, 2, 1, 1, 4, 2, 1, 5, 1, 2, 3, 2, 1 };
+			int[] tiers = { 1, 2, 3, 2, 1, 1, 4, 2, 1, 5, 1, 1, 3, 4, 2 };
 			var ranges = new Dictionary<int, (int from, int to)> { { 1, (1, 4) }, { 2, (6, 16) }, { 3, (18, 27) }, { 4, (29, 30) }, { 5, (32, 37) } };
 			for (int wave = 0; wave < 5; wave++)
 			{

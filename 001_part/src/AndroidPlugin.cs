@@ -42,8 +42,8 @@ public class AndroidPlugin : MonoBehaviour {
 	public static void screenToGallery(string dir, string imageName){ //путь, имя файла
 		string fullPath = Path.Combine(dir, imageName);	
 
-		// "hh" is the 12-hour clock and has no AM/PM marker.
-		string newFile = "Egg_Screenshot_"+System.DateTime.Now.ToString("MMddyyyyhhmmss")+".png";
+		// "HH" is the 24-hour clock, so morning and afternoon shots get different names.
+		string newFile = "Egg_Screenshot_"+System.DateTime.Now.ToString("MMddyyyyHHmmss")+".png";
 		string newDir = "/sdcard/EasterEgg3DMaker/";
 		string newFull = newDir+newFile;
 		// The LAST_SCREEN_* fields are set even when the source file is missing and nothing moves.
@@ -51,7 +51,9 @@ public class AndroidPlugin : MonoBehaviour {
 		LAST_SCREEN_FILE_NAME = newFile;
 		LAST_SCREEN_DIR_NAME = newDir;
 		if (File.Exists(fullPath)) {
-			// File.Move throws if the target file already exists or the directory is absent.
+			// The gallery folder is made on first use. File.Move throws if the target file already
+			// exists.
+			Directory.CreateDirectory(newDir);
 			File.Move(fullPath, newFull);			
 		}
 	}

@@ -60,20 +60,21 @@ public class BitmapFont
 		{
 			if (c == '\n')
 			{
-				// px keeps the starting x. y grows downward.
+				// px keeps the starting x. y grows downward. No kerning pairs across lines.
 				x = px; // New line means left margin in Y
 				y += lineHeight; // Also add line height
+				prevChar = '\0';
 			}
 			else
 			{
 				// Throws KeyNotFoundException for a character the font doesn't contain.
 				Glyph g = glyphs[c];
 				Rect uv = GetTexCoords(c);
-				sprites.Add(new Sprite(x, y, uv, c));
 
-				// Kerning is stored on the right-hand glyph, keyed by the left char: advance 12
-				// and kerning -2 move the pen 10.
+				// Kerning is stored on the right-hand glyph, keyed by the left char, and moves that
+				// glyph and the pen: advance 12 and kerning -2 move the pen 10.
 				int kerning = g.GetKerning(prevChar);
+				sprites.Add(new Sprite(x + kerning, y, uv, c));
 				x += g.advance + kerning;
 				prevChar = c;
 			}

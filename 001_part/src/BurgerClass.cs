@@ -91,7 +91,7 @@ public class BurgerClass : MonoBehaviour {
 		}
 		if (burgerMove) {
 			px = Mathf.FloorToInt (Input.mousePosition.x) - 64 * Core.screenW;
-			py = Mathf.FloorToInt (Screen.height - Input.mousePosition.y) - 64 * Core.screenW;		
+			py = Mathf.FloorToInt (Screen.height - Input.mousePosition.y) - 64 * Core.screenH;		
 		} else {
 			px = 284 * Core.screenW;
 			py = 352 * Core.screenH;

@@ -119,7 +119,7 @@ public class BurgerCloud {
 	}
 
 	public void kill(){
-		Resources.UnloadAsset (texture);		
+		Resources.UnloadAsset (cloudTexture);		
 		Resources.UnloadAsset (progressTexture);
 		Resources.UnloadAsset (progressTexture2);
 	}

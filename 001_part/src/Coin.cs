@@ -26,7 +26,7 @@ public class Coin : MonoBehaviour {
 		Color color = GUI.color;
 		
 		if(type != 0)
-			GUI.color = new Color(1,1,1,(1-(((float)time-delay)/(60f-delay))));
+			GUI.color = new Color(1,1,1,(1-(((float)time-delay)/60f)));
 			
 		GUI.DrawTexture(new Rect(px - ParticleLibrary.coinTexture.width/2, py - ParticleLibrary.coinTexture.height/2, ParticleLibrary.coinTexture.width, ParticleLibrary.coinTexture.height),ParticleLibrary.coinTexture);
 		

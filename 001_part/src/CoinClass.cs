@@ -87,6 +87,9 @@ public class CoinClass : MonoBehaviour
                     }
 
                     GUI.DrawTexture(tmp.rect, coin1Texture);
+                    // The pop-in scale applies to this coin's picture only, not to its tap area or
+                    // the coins after it.
+                    GUI.matrix = Matrix4x4.identity;
                 }
 
                 // The tap area is larger than the 64 by 64 coin and still responds while the coin

@@ -205,17 +205,19 @@ public class CustomerGeneratorClass : MonoBehaviour {
 		ArrayList _data = LevelsData.getLevel(Core.levelId);
 		
 		// A junior level ends once every scripted customer has been removed, but not while the
-		// game is paused.
+		// game is paused or the level is already ending (reset kills the customers left).
 		if(_data.Count == killed && Core.JUNIOR) {
 			
 			Debug.Log("Junior Level END");
 			
-			if(Core.pause == false)
+			if(Core.pause == false && Core.GAME_ACTIVE)
 				INSTANCE.endLevel();
 		}
 	}
 
 	public void endLevel() {
+		
+		Core.GAME_ACTIVE = false;
 		
 		reset();
 

@@ -440,8 +440,9 @@ public class EndScreenClass : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reveal schedule in starFrame ticks: star one at 50, two at 100, three at 150, next button at
-	/// 250. Nothing is checked after tick 1000.
+	/// Reveal schedule in starFrame ticks: star one from 50, two from 100, three from 150, next button
+	/// from 250. OnGUI runs for each event and may miss a tick, so each star is revealed on the first
+	/// call at or past its tick, once. Nothing is checked after tick 1000.
 	/// </summary>
 	private void showStar(int count)
 	{
@@ -452,7 +453,7 @@ public class EndScreenClass : MonoBehaviour
 		
 		if (count > 0)
 		{
-			if (this.starFrame == 50)
+			if (this.starFrame >= 50 && !this.star1)
 			{
 				if (this.levelStars > 0)
 				{
@@ -469,7 +470,7 @@ public class EndScreenClass : MonoBehaviour
 		
 		if (count > 1)
 		{
-			if (this.starFrame == 100)
+			if (this.starFrame >= 100 && !this.star2)
 			{
 				if (this.levelStars > 1)
 				{
@@ -484,7 +485,7 @@ public class EndScreenClass : MonoBehaviour
 		
 		if (count > 2)
 		{
-			if (this.starFrame == 150)
+			if (this.starFrame >= 150 && !this.star3)
 			{
 				if (this.levelStars > 2)
 				{
@@ -497,7 +498,7 @@ public class EndScreenClass : MonoBehaviour
 			}
 		}
 		
-		if (this.starFrame == 250)
+		if (this.starFrame >= 250)
 		{
 			this.showNext = true;
 		}
@@ -512,11 +513,17 @@ public class EndScreenClass : MonoBehaviour
 
 	/// <summary>
 	/// Runs once the screen is black. On a level that introduces a new ingredient, that ingredient
-	/// is shown instead of calling Core.nextLevel here.
+	/// is shown instead of calling Core.nextLevel here. A second tap during the fade starts a second
+	/// run, which finds the screen already hidden and stops.
 	/// </summary>
 	private IEnumerator nextLevel2()
 	{
 		yield return new WaitForSeconds(0.5f);
+		
+		if (!this.visible)
+		{
+			yield break;
+		}
 		
 		this.starFrame = 0;
 		
@@ -571,6 +578,11 @@ public class EndScreenClass : MonoBehaviour
 	private IEnumerator resetLevel2()
 	{
 		yield return new WaitForSeconds(0.5f);
+		
+		if (!this.visible)
+		{
+			yield break;
+		}
 		
 		// The level is reset while the screen is fully black, before fading back in.
 		Core.resetLevel();

@@ -16,8 +16,8 @@ public class GrillClass : MonoBehaviour
 	private float burger2Progress;
 
 	/// <summary>
-	/// Thresholds in fixed ticks: 300, 960 and 1200. burnSteptime must stay a whole number because
-	/// progress grows by exactly 1 and is compared with ==.
+	/// Thresholds in fixed ticks: 300, 960 and 1200. Burning is checked in OnGUI, which can miss a
+	/// tick, so progress is compared with >=.
 	/// </summary>
 	private float firstSteptime = (float)Mathf.FloorToInt(300f);
 
@@ -296,7 +296,7 @@ public class GrillClass : MonoBehaviour
 				ParticleEffectLayer.createSmoke(1, 170f * Core.screenW, 320f * Core.screenH);
 			}
 			
-			if (this.burger1Progress == this.burnSteptime)
+			if (this.burger1Progress >= this.burnSteptime)
 			{
 				this.removeBurger1();
 			}
@@ -307,6 +307,9 @@ public class GrillClass : MonoBehaviour
 		
 		if (this.burger2Enabled)
 		{
+			// Reset first so slot 1's scaling does not compound with this one or move its button.
+			GUI.matrix = Matrix4x4.identity;
+			
 			if (!Core.pause && GUI.Button(this._burger2ButtonRect, string.Empty, GUIStyle.none))
 			{
 				if (BurgerClass.getPreview() > 0 && BurgerClass.getCount() < BurgerClass.MAX_COUNT)
@@ -337,9 +340,6 @@ public class GrillClass : MonoBehaviour
 				num = 1f;
 			}
 
-			// Reset first so slot 1's scaling does not compound with this one.
-			GUI.matrix = Matrix4x4.identity;
-			
 			GUIUtility.ScaleAroundPivot(new Vector2(num, num), new Vector2(this.burger2textureRect.x + this.burger2textureRect.width / 2f, this.burger2textureRect.y + this.burger2textureRect.height / 2f));
 			
 			if (this.burger2Progress < this.firstSteptime)
@@ -372,7 +372,7 @@ public class GrillClass : MonoBehaviour
 				ParticleEffectLayer.createSmoke(2, 170f * Core.screenW, 390f * Core.screenH);
 			}
 			
-			if (this.burger2Progress == this.burnSteptime)
+			if (this.burger2Progress >= this.burnSteptime)
 			{
 				this.removeBurger2();
 			}

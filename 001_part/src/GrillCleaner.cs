@@ -71,7 +71,7 @@ public class GrillCleaner : MonoBehaviour
 		if (this.cleaner1Active)
 		{
 			// Cleaning ends when the counter reaches cleanerTime (60 frames), then frees the grill
-			// slot and hides its alert.
+			// slot and hides its alert. The counter stays at 0 for the next cleaning.
 			if (this.cleanerTime == this.cleaner1Progress)
 			{
 				this.cleaner1Active = false;
@@ -82,8 +82,10 @@ public class GrillCleaner : MonoBehaviour
 				
 				GrillCleaner.hideAlert(1);
 			}
-			
-			this.cleaner1Progress++;
+			else
+			{
+				this.cleaner1Progress++;
+			}
 		}
 		
 		if (this.cleaner2Active)
@@ -98,8 +100,10 @@ public class GrillCleaner : MonoBehaviour
 				
 				GrillCleaner.hideAlert(2);
 			}
-			
-			this.cleaner2Progress++;
+			else
+			{
+				this.cleaner2Progress++;
+			}
 		}
 	}
 

@@ -170,10 +170,12 @@ public class LevelMenu : MonoBehaviour {
 						if(LevelsData.levelStars[i] == 3){
 							star = star3Texture;
 						}
+						// A level already chosen (selectedLevelId is set until it starts) takes no
+						// further taps.
 						if(
 							GUI.Button(
 								new Rect(0, 0, sx, sy), 
-								star)) {
+								star) && selectedLevelId == 0) {
 							// Level ids are 1-based, while the levelStars index is 0-based.
 							selectedLevelId = (i+1);
 							selectedLevel();
@@ -297,6 +299,7 @@ public class LevelMenu : MonoBehaviour {
 		yield return new WaitForSeconds(2.5f);
 		
 		Core.startLevelWithNumber(selectedLevelId);
+		selectedLevelId = 0;
 		visible = false;
 		CameraFade.INSTANCE.SetScreenOverlayColor(new Color(0.0f,0.0f,0.0f,1.0f));
 		CameraFade.INSTANCE.StartFade(new Color(0.0f,0.0f,0.0f,0.0f), 0.5f); 

@@ -871,8 +871,8 @@ public class LevelsData {
             // from the cycle.
             for (int i = 0; i < 3; i++)
             {
-                // Tiers are read from freeBurgerTypes in a cycle. lastBurgerType wraps at 10, so
-                // only the first ten entries of freeBurgerTypes are ever used.
+                // Tiers are read from freeBurgerTypes in a cycle. lastBurgerType wraps at the end
+                // of freeBurgerTypes.
                 int burgerTypeCount = freeBurgerTypes[lastBurgerType];
                 int burgerType = getBurgerType(burgerTypeCount, false);
 
@@ -882,9 +882,9 @@ public class LevelsData {
 
                 lastBurgerType++;
 
-                // Wrapping keeps the index inside the first ten tiers. The position carries over
-                // between calls, so each wave continues where the previous one stopped.
-                if (lastBurgerType == 10)
+                // Wrapping keeps the index inside the tiers. The position carries over between
+                // calls, so each wave continues where the previous one stopped.
+                if (lastBurgerType == freeBurgerTypes.Length)
                     lastBurgerType = 0;
             }
         }

@@ -13,7 +13,7 @@ public static class AdvancedLabel {
 	public static void Draw(Rect r, string txt, GUIStyle style, params ILabelParameter[] parameters){ Draw(r, new GUIContent(txt), style, parameters); }
 	public static void Draw(Rect r, Texture2D tex, GUIStyle style, params ILabelParameter[] parameters){ Draw(r, new GUIContent(tex), style, parameters); }
 	/// <summary>
-	/// Overrides are applied in array order and restored in the same order. If two parameters touch
+	/// Overrides are applied in array order and restored in reverse order. If two parameters touch
 	/// the same property, the first one restores last and wins, which brings back the true original
 	/// value.
 	/// </summary>
@@ -24,8 +24,8 @@ public static class AdvancedLabel {
 		
 		GUI.Label(r, content, style);
 		
-		foreach(ILabelParameter pr in parameters){
-			pr.Backup(style);
+		for(int i = parameters.Length - 1; i >= 0; i--){
+			parameters[i].Backup(style);
 		}
 	}
 	
@@ -54,8 +54,8 @@ public static class AdvancedLabel {
 		
 		GUILayout.Label(content, style, options);
 		
-		foreach(ILabelParameter pr in parameters){
-			pr.Backup(style);
+		for(int i = parameters.Length - 1; i >= 0; i--){
+			parameters[i].Backup(style);
 		}
 	}
 }

@@ -41,8 +41,8 @@ public class SoundClass : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The frying flag, not the component check, guards creation, so a fresh AudioSource is added
-	/// on every play after a stop.
+	/// The frying flag keeps a playing loop from restarting; the AudioSource is added once and
+	/// reused after a stop.
 	/// </summary>
 	public void playFrying()
 	{
@@ -52,13 +52,15 @@ public class SoundClass : MonoBehaviour
 		}
 		frying = true;
 		
-		fryingEngine = gameObject.AddComponent<AudioSource>();
-        fryingEngine.playOnAwake = false;			
-		fryingEngine.clip = (AudioClip) Resources.Load("Audio/Frying a Meal");
-		// The first frying volume is effectVolume / 1.5, while setEffectVolume later sets it to
-		// val / 6, so moving the slider makes frying quieter.
-		fryingEngine.volume = LevelsData.effectVolume/1.5f;
-		fryingEngine.loop = true;
+		if (!fryingEngine)
+		{
+			fryingEngine = gameObject.AddComponent<AudioSource>();
+			fryingEngine.playOnAwake = false;			
+			fryingEngine.clip = (AudioClip) Resources.Load("Audio/Frying a Meal");
+			// Frying plays at effectVolume / 1.5, as setEffectVolume keeps it.
+			fryingEngine.volume = LevelsData.effectVolume/1.5f;
+			fryingEngine.loop = true;
+		}
 		fryingEngine.Play();			
 	}
 	
@@ -178,11 +180,13 @@ public class SoundClass : MonoBehaviour
 	/// </summary>
 	public static void setEffectVolume(float val)
 	{
-		if (INSTANCE.fryingEngine) INSTANCE.fryingEngine.volume = val / 6;
+		if (INSTANCE.fryingEngine) INSTANCE.fryingEngine.volume = val / 1.5f;
 		if (INSTANCE.dropEngine) INSTANCE.dropEngine.volume = val;
 		if (INSTANCE.tickEngine) INSTANCE.tickEngine.volume = val;
 		if (INSTANCE.alarmEngine) INSTANCE.alarmEngine.volume = val;
 		if (INSTANCE.coinEngine) INSTANCE.coinEngine.volume = val;
+		if (INSTANCE.confusedEngine1) INSTANCE.confusedEngine1.volume = val;
+		if (INSTANCE.confusedEngine2) INSTANCE.confusedEngine2.volume = val;
 		// The wrong sound stays at 0.7 of the effect volume, the same ratio used when it is
 		// created.
 		if (INSTANCE.wrongEngine) INSTANCE.wrongEngine.volume = val * 0.7f;

@@ -41,6 +41,9 @@ public class StartScreen : MonoBehaviour
 
     private bool visible = true;
 
+    // Set by the Career or Free play tap that is leaving the menu, so a second tap does nothing.
+    private bool leaving;
+
     private void Start()
     {
         StartScreen.INSTANCE = this;
@@ -116,13 +119,15 @@ if(!Application.isEditor){
     
     // Invisible hit areas drawn over the animated buttons, scaled from 800x480 layout units by
     // Core.screenW/screenH.
-    if(GUI.Button(new Rect(20f*Core.screenW,20f*Core.screenH,255f*Core.screenW,92f*Core.screenH),string.Empty)) {
+    if(GUI.Button(new Rect(20f*Core.screenW,20f*Core.screenH,255f*Core.screenW,92f*Core.screenH),string.Empty) && !leaving) {
+      leaving = true;
       LevelMenu.showScreen();
       // Do waits 0.5 s before tearing down the menu, giving the next screen time to appear.
       StartCoroutine(Do());    
     }
 
-    if(GUI.Button(new Rect(20f*Core.screenW,120f*Core.screenH,255f*Core.screenW,82f*Core.screenH),string.Empty)) {
+    if(GUI.Button(new Rect(20f*Core.screenW,120f*Core.screenH,255f*Core.screenW,82f*Core.screenH),string.Empty) && !leaving) {
+      leaving = true;
        Core.startLevelWithNumber(100);
       StartCoroutine(Do());    
     }
@@ -206,6 +211,7 @@ Application.OpenURL("market://details?id=com.seltelio.boat");
       bannerID = 0;
 
    this.visible = false;
+   leaving = false;
 
   }
 

@@ -115,10 +115,12 @@ public class TargetTip : MonoBehaviour
 	
 	IEnumerator hideAnimation()
 	{
-		// After half a second the banner is hidden, whatever position it reached.
+		// After half a second the banner is hidden, whatever position it reached, unless show
+		// has brought it back meanwhile.
 		yield return new WaitForSeconds(0.5f);
 		
-		INSTANCE.visible = false;
+		if (INSTANCE.animationSpeed < 0)
+			INSTANCE.visible = false;
 	}
 	
 	/// <summary>
