@@ -1,124 +1,119 @@
 using UnityEngine;
 
 /// <summary>
-/// Draws an IMGUI label with temporary style overrides. Each ILabelParameter changes the style
-/// before drawing and puts the old value back afterwards, so a shared style such as GUI.skin.label
-/// leaves the call unchanged.
+/// Static entry points for one-shot screen effects. Each call spawns a new GameObject, and the
+/// label and ring effects destroy themselves when their time runs out.
 /// </summary>
-public static class AdvancedLabel {
-	public static void Draw(Rect r, string txt, params ILabelParameter[] parameters){ Draw(r, new GUIContent(txt), GUI.skin.label, parameters); }
-	public static void Draw(Rect r, Texture2D tex, params ILabelParameter[] parameters){ Draw(r, new GUIContent(tex), GUI.skin.label, parameters); }
-	public static void Draw(Rect r, GUIContent content, params ILabelParameter[] parameters){ Draw(r, content, GUI.skin.label, parameters); }
+public class ParticleEffectLayer : MonoBehaviour {
 	
-	public static void Draw(Rect r, string txt, GUIStyle style, params ILabelParameter[] parameters){ Draw(r, new GUIContent(txt), style, parameters); }
-	public static void Draw(Rect r, Texture2D tex, GUIStyle style, params ILabelParameter[] parameters){ Draw(r, new GUIContent(tex), style, parameters); }
-	/// <summary>
-	/// Overrides are applied in array order and restored in reverse order. If two parameters touch
-	/// the same property, the first one restores last and wins, which brings back the true original
-	/// value.
-	/// </summary>
-	public static void Draw(Rect r, GUIContent content, GUIStyle style, params ILabelParameter[] parameters){
-		foreach(ILabelParameter pr in parameters){
-			pr.Update(style);
-		}
+	public int guiLevel;
+	
+	public static float smoke1Time;
+	public static float smoke2Time;
+	
+	private static ParticleEffectLayer INSTANCE = null;
+	
+	// Use this for initialization
+	void Start () {	
+		INSTANCE = this;
+		// ParticleLibrary loads the shared coin texture in its own Start.
+		gameObject.AddComponent(typeof(ParticleLibrary));
+
 		
-		GUI.Label(r, content, style);
-		
-		for(int i = parameters.Length - 1; i >= 0; i--){
-			parameters[i].Backup(style);
-		}
+		smoke1Time = Time.time;
+		smoke2Time = Time.time;
 	}
 	
-	/// <summary>
-	/// The layout overloads pass null options when none are given. GUILayout.Label accepts that as
-	/// "no layout options".
-	/// </summary>
-	public static void DrawLayout(string txt, params ILabelParameter[] parameters){ DrawLayout(new GUIContent(txt), GUI.skin.label, null, parameters); }
-	public static void DrawLayout(Texture2D tex, params ILabelParameter[] parameters){ DrawLayout(new GUIContent(tex), GUI.skin.label, null, parameters); }
-	public static void DrawLayout(GUIContent content, params ILabelParameter[] parameters){ DrawLayout(content, GUI.skin.label, null, parameters); }
+	// Update is called once per frame
+	void Update () {
 	
-	public static void DrawLayout(string txt, GUIStyle style, params ILabelParameter[] parameters){ DrawLayout(new GUIContent(txt), style, null, parameters); }
-	public static void DrawLayout(Texture2D tex, GUIStyle style, params ILabelParameter[] parameters){ DrawLayout(new GUIContent(tex), style, null, parameters); }
-	public static void DrawLayout(GUIContent content, GUIStyle style, params ILabelParameter[] parameters){ DrawLayout(content, style, null, parameters); }
+	}
 	
-	public static void DrawLayout(string txt, GUILayoutOption[] options, params ILabelParameter[] parameters){ DrawLayout(new GUIContent(txt), GUI.skin.label, options, parameters); }
-	public static void DrawLayout(Texture2D tex, GUILayoutOption[] options, params ILabelParameter[] parameters){ DrawLayout(new GUIContent(tex), GUI.skin.label, options, parameters); }
-	public static void DrawLayout(GUIContent content, GUILayoutOption[] options, params ILabelParameter[] parameters){ DrawLayout(content, GUI.skin.label, options, parameters); }
+	void OnGUI(){
+		GUI.depth = guiLevel;		
+		GUI.depth = -2110;
+	}	
 	
-	public static void DrawLayout(string txt, GUIStyle style, GUILayoutOption[] options, params ILabelParameter[] parameters){ DrawLayout(new GUIContent(txt), style, options, parameters); }
-	public static void DrawLayout(Texture2D tex, GUIStyle style, GUILayoutOption[] options, params ILabelParameter[] parameters){ DrawLayout(new GUIContent(tex), style, options, parameters); }
-	public static void DrawLayout(GUIContent content, GUIStyle style, GUILayoutOption[] options, params ILabelParameter[] parameters){
-		foreach(ILabelParameter pr in parameters){
-			pr.Update(style);
-		}
-		
-		GUILayout.Label(content, style, options);
-		
-		for(int i = parameters.Length - 1; i >= 0; i--){
-			parameters[i].Backup(style);
+	public static void createPriceLabel(float px, float py, string text, string color){
+		GameObject go = new GameObject();
+		ParticleLabel pl = go.AddComponent("ParticleLabel") as ParticleLabel;
+		if(color=="yellow"){
+			// "yellow" selects style 0. Any other string selects style 1, which ParticleLabel
+			// draws red. The label rises 100 units over 100 fixed steps.
+			pl.setSettings(text, px, py, px, py - 100, 100.0f, 0); 
+		}else{
+			pl.setSettings(text, px, py, px, py - 100, 100.0f, 1); 			
 		}
 	}
-}
-
-/// <summary>
-/// Each parameter instance holds one backup value. Do not pass the same instance twice in one call:
-/// the second Update would save the first override as the "original".
-/// </summary>
-public class NewFont : ILabelParameter {
-	Font font;
-	Font backupFont;
-	public NewFont(Font _font){ font = _font; }
-	public void Backup(GUIStyle style){ style.font = backupFont; }
-	public void Update(GUIStyle style){
-		backupFont = style.font;
-		style.font = font;
+	
+	public static void createExplodeRing(float px, float py){
+		GameObject go = new GameObject();
+		ParticleExplodeRing pr = go.AddComponent("ParticleExplodeRing") as ParticleExplodeRing;
+		pr.setSettings(px, py, 200, 60, 0); 
 	}
-}
-
-public class NewFontSize : ILabelParameter {
-	int fontSize;
-	int backupFontSize;
-	public NewFontSize(int _fontSize){ fontSize = _fontSize; }
-	public void Backup(GUIStyle style){ style.fontSize = backupFontSize; }
-	public void Update(GUIStyle style){
-		backupFontSize = style.fontSize;
-		style.fontSize = fontSize;
+	
+	public static void createStarExplode(float px, float py){
+		GameObject go = new GameObject();
+		ParticleStarExplode ps = go.AddComponent("ParticleStarExplode") as ParticleStarExplode;
+		ps.setSettings(px, py, px, py - 100, 100, 0);
 	}
-}
-
-public class NewFontStyle : ILabelParameter {
-	FontStyle fontStyle;
-	FontStyle backupFontStyle;
-	public NewFontStyle(FontStyle _fontStyle){ fontStyle = _fontStyle; }
-	public void Backup(GUIStyle style){ style.fontStyle = backupFontStyle; }
-	public void Update(GUIStyle style){
-		backupFontStyle = style.fontStyle;
-		style.fontStyle = fontStyle;
+	
+	public static void createSmoke(int id, float px, float py){
+		// Smoke ids 1 and 2 each allow at most one puff per 0.5 s. Any other id is never throttled
+		// and leaves both timestamps alone.
+		if(Time.time-smoke1Time<0.5f && id == 1){
+			return;
+		}
+		if(Time.time-smoke2Time<0.5f && id == 2){
+			return;
+		}
+		if(id==1){
+			smoke1Time = Time.time;
+		}
+		if(id==2){
+			smoke2Time = Time.time;
+		}
+		
+		GameObject go = new GameObject();
+		ParticleSmoke ps = go.AddComponent("ParticleSmoke") as ParticleSmoke;
+		ps.setSettings(px, py, px, py-140, 100, 0);
 	}
-}
 
-/// <summary>
-/// This changes GUI.color rather than the style, so the tint applies to everything drawn until
-/// Backup runs. The style argument is not used.
-/// </summary>
-public class NewColor : ILabelParameter {
-	Color color;
-	Color backupColor;
-	public NewColor(Color _color){ color = _color; }
-	public void Backup(GUIStyle style){ GUI.color = backupColor; }
-	public void Update(GUIStyle style){
-		backupColor = GUI.color;
-		GUI.color = color;
+	public static void createCoinFountain(float px, float py, int count = 3){
+		for(int i=0;i<count;i++){
+			GameObject go = new GameObject("coin");
+			Coin coin = (Coin) go.AddComponent(typeof(Coin));
+			coin.px = px;
+			coin.py = py;
+			coin.speedX = 2.5f;
+			coin.speedY = -5f;	
+			coin.slowX = 0.94f;
+			coin.slowY = 0.25f;
+			// Each coin starts 10 steps after the one before it: count 3 gives delays 0, 10 and
+			// 20.
+			coin.delay = i*10;
+		}
 	}
-}
-
-public class NewAlignement : ILabelParameter {
-	TextAnchor alignment;
-	TextAnchor backupAlignment;
-	public NewAlignement(TextAnchor _alignment){ alignment = _alignment; }
-	public void Backup(GUIStyle style){ style.alignment = backupAlignment; }
-	public void Update(GUIStyle style){
-		backupAlignment = style.alignment;
-		style.alignment = alignment;
+	
+	public static void createCoinExplode(float px, float py, int count = 10, int circleCount = 1){
+		for(int c=0;c<circleCount;c++){
+			for(int i=0;i<count;i++){
+				GameObject go = new GameObject("coin");
+				Coin coin = (Coin) go.AddComponent(typeof(Coin));
+				// Coins sit evenly on a circle of radius 25 and move outward at speed 15.
+				// 6.2831855 is 2π. Odd rings are turned half a step: with count 10, coins are 36°
+				// apart and odd rings start at 18°.
+				coin.px = px + Mathf.Cos(6.2831855f / count * (i+ (c%2==1?0.5f:0) ))*25;
+				coin.py = py + Mathf.Sin(6.2831855f / count * (i+ (c%2==1?0.5f:0) ))*25;
+				coin.speedX = Mathf.Cos(6.2831855f / count * (i+ (c%2==1?0.5f:0) ))*15;
+				coin.speedY = Mathf.Sin(6.2831855f / count * (i+ (c%2==1?0.5f:0) ))*15;	
+				coin.delay = c*10;
+				coin.type = 1;
+				coin.slowX = 0.98f;
+				coin.slowY = 0.98f;
+			}
+		}
+		
+		
 	}
 }
