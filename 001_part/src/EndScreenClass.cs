@@ -131,9 +131,9 @@ public class EndScreenClass : MonoBehaviour
 		
 		this.starTexture = (Texture2D)Resources.Load("Star");
 
-		this.starTextureRect.width = (float)(((Texture)this.starTexture).width) * Core.screenW;
+		this.starTextureRect.width = this.starTexture.width * Core.screenW;
 		
-		this.starTextureRect.height = (float)(((Texture)this.starTexture).height) * Core.screenH;
+		this.starTextureRect.height = this.starTexture.height * Core.screenH;
 
 		
 		this.nextTexture = (Texture2D)Resources.Load("Menu/PlayButton");
@@ -271,13 +271,13 @@ public class EndScreenClass : MonoBehaviour
 		// third at star4.
 		if (this.star1)
 		{
-			this.starTextureRect.x = (float)this.star2x * Core.screenW;
+			this.starTextureRect.x = this.star2x * Core.screenW;
 			
-			this.starTextureRect.y = (float)this.star2y * Core.screenH;
+			this.starTextureRect.y = this.star2y * Core.screenH;
 			
 			if (this.star1AnimationTime <= this.starAnimationTarget)
 			{
-				float x = this.easeOutBack((float)this.star1AnimationTime, 0.1f, 0.9f, (float)this.starAnimationTarget);
+				float x = this.easeOutBack(this.star1AnimationTime, 0.1f, 0.9f, this.starAnimationTarget);
 			}
 			
 			GUI.DrawTexture(this.starTextureRect, this.starTexture);
@@ -285,13 +285,13 @@ public class EndScreenClass : MonoBehaviour
 		
 		if (this.star2)
 		{
-			this.starTextureRect.x = (float)this.star3x * Core.screenW;
+			this.starTextureRect.x = this.star3x * Core.screenW;
 			
-			this.starTextureRect.y = (float)this.star3y * Core.screenH;
+			this.starTextureRect.y = this.star3y * Core.screenH;
 			
 			if (this.star2AnimationTime <= this.starAnimationTarget)
 			{
-				float x2 = this.easeOutBack((float)this.star2AnimationTime, 0.1f, 0.9f, (float)this.starAnimationTarget);
+				float x2 = this.easeOutBack(this.star2AnimationTime, 0.1f, 0.9f, this.starAnimationTarget);
 			}
 			
 			GUI.DrawTexture(this.starTextureRect, this.starTexture);
@@ -299,13 +299,13 @@ public class EndScreenClass : MonoBehaviour
 		
 		if (this.star3)
 		{
-			this.starTextureRect.x = (float)this.star4x * Core.screenW;
+			this.starTextureRect.x = this.star4x * Core.screenW;
 			
-			this.starTextureRect.y = (float)this.star4y * Core.screenH;
+			this.starTextureRect.y = this.star4y * Core.screenH;
 			
 			if (this.star3AnimationTime <= this.starAnimationTarget)
 			{
-				float x3 = this.easeOutBack((float)this.star3AnimationTime, 0.1f, 0.9f, (float)this.starAnimationTarget);
+				float x3 = this.easeOutBack(this.star3AnimationTime, 0.1f, 0.9f, this.starAnimationTarget);
 			}
 			
 			GUI.DrawTexture(this.starTextureRect, this.starTexture);
@@ -313,18 +313,18 @@ public class EndScreenClass : MonoBehaviour
 		
 		if (this.star4)
 		{
-			this.starTextureRect.x = (float)this.star4x * Core.screenW;
+			this.starTextureRect.x = this.star4x * Core.screenW;
 			
-			this.starTextureRect.y = (float)this.star4y * Core.screenH;
+			this.starTextureRect.y = this.star4y * Core.screenH;
 			
 			GUI.DrawTexture(this.starTextureRect, this.starTexture);
 		}
 		
 		if (this.star5)
 		{
-			this.starTextureRect.x = (float)this.star5x * Core.screenW;
+			this.starTextureRect.x = this.star5x * Core.screenW;
 			
-			this.starTextureRect.y = (float)this.star5y * Core.screenH;
+			this.starTextureRect.y = this.star5y * Core.screenH;
 			
 			GUI.DrawTexture(this.starTextureRect, this.starTexture);
 		}
@@ -367,9 +367,7 @@ public class EndScreenClass : MonoBehaviour
 		
 		// Everything after this matrix uses design coordinates. The buttons above already use
 		// prescaled rects and must stay before it.
-		Vector3 vector = new Vector3(Core.screenW, Core.screenH, 1f);
-		
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, vector);
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(Core.screenW, Core.screenH, 1f));
 		
 		Style.titleLabelColor();
 		
@@ -397,7 +395,7 @@ public class EndScreenClass : MonoBehaviour
 
 		// Invisible full-screen button drawn after the real buttons, which see a click first. It
 		// takes any click they miss, so GUI drawn beneath does not react.
-		GUI.Button(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty);
+		GUI.Button(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty);
 	}
 
 	/// <summary>
@@ -463,7 +461,7 @@ public class EndScreenClass : MonoBehaviour
 
 					// The coin burst is offset by 65 * Core.screenW on both axes from the star's
 					// corner.
-					ParticleEffectLayer.createCoinExplode(((float)this.star2x) * Core.screenW + 65f * Core.screenW, ((float)this.star2y) * Core.screenH + 65f * Core.screenW, 10, 1);
+					ParticleEffectLayer.createCoinExplode(this.star2x * Core.screenW + 65f * Core.screenW, this.star2y * Core.screenH + 65f * Core.screenW, 10, 1);
 				}
 			}
 		}
@@ -478,7 +476,7 @@ public class EndScreenClass : MonoBehaviour
 
 					SoundClass.INSTANCE.playDrop();
 
-					ParticleEffectLayer.createCoinExplode(((float)this.star3x) * Core.screenW + 65f * Core.screenW, ((float)this.star3y) * Core.screenH + 65f * Core.screenW, 10, 1);
+					ParticleEffectLayer.createCoinExplode(this.star3x * Core.screenW + 65f * Core.screenW, this.star3y * Core.screenH + 65f * Core.screenW, 10, 1);
 				}
 			}
 		}
@@ -493,7 +491,7 @@ public class EndScreenClass : MonoBehaviour
 
 					SoundClass.INSTANCE.playDrop();
 
-					ParticleEffectLayer.createCoinExplode(((float)this.star4x) * Core.screenW + 65f * Core.screenW, ((float)this.star4y) * Core.screenH + 65f * Core.screenW, 10, 1);
+					ParticleEffectLayer.createCoinExplode(this.star4x * Core.screenW + 65f * Core.screenW, this.star4y * Core.screenH + 65f * Core.screenW, 10, 1);
 				}
 			}
 		}
@@ -611,13 +609,9 @@ public class EndScreenClass : MonoBehaviour
 	/// </summary>
 	private float easeOutBack(float t, float b, float c, float d)
 	{
-		float num = 1.70158f;
-		float num2 = c;
-		float num3 = t / d - 1f;
-		float num4 = num3;
-		t = num4;
-		float num5 = num3;
-		return num2 * (num5 * t * ((num + 1f) * t + num) + 1f) + b;
+		float s = 1.70158f;
+		t = t / d - 1f;
+		return c * (t * t * ((s + 1f) * t + s) + 1f) + b;
 	}
 
 	private IEnumerator Do()
@@ -655,7 +649,7 @@ public class EndScreenClass : MonoBehaviour
 	{
 		LevelsData.freeRecord(Mathf.FloorToInt(this.worth));
 		
-		float num = this.worth / this.aim;
+		float ratio = this.worth / this.aim;
 		
 		if (this.worth < 4f)
 		{
@@ -663,7 +657,7 @@ public class EndScreenClass : MonoBehaviour
 
 			this.title = "Passable!";
 		}
-		else if (num <= 0.75f)
+		else if (ratio <= 0.75f)
 		{
 			this.levelStars = 1;
 
@@ -671,7 +665,7 @@ public class EndScreenClass : MonoBehaviour
 			
 			this.nextAvalible = true;
 		}
-		else if (num <= 1f)
+		else if (ratio <= 1f)
 		{
 			this.levelStars = 2;
 

@@ -19,11 +19,11 @@ public class GrillClass : MonoBehaviour
 	/// Thresholds in fixed ticks: 300, 960 and 1200. Burning is checked in OnGUI, which can miss a
 	/// tick, so progress is compared with >=.
 	/// </summary>
-	private float firstSteptime = (float)Mathf.FloorToInt(300f);
+	private float firstSteptime = Mathf.FloorToInt(300f);
 
-	private float secondSteptime = (float)Mathf.FloorToInt(960.00006f);
+	private float secondSteptime = Mathf.FloorToInt(960.00006f);
 
-	private float burnSteptime = (float)Mathf.FloorToInt(1200f);
+	private float burnSteptime = Mathf.FloorToInt(1200f);
 
 	private bool burger1Enabled;
 
@@ -99,33 +99,33 @@ public class GrillClass : MonoBehaviour
 		
 		this.burger3texture = (Texture2D)Resources.Load("Ingredient11");
 		
-		this.burger1textureRect.width = (float)(((Texture)this.burger1texture).width) * Core.screenW;
+		this.burger1textureRect.width = this.burger1texture.width * Core.screenW;
 		
-		this.burger1textureRect.height = (float)(((Texture)this.burger1texture).height) * Core.screenH;
+		this.burger1textureRect.height = this.burger1texture.height * Core.screenH;
 		
 		this.burger1textureRect.x = this._px;
 		
 		this.burger1textureRect.y = this._py;
 		
-		this.burger2textureRect.width = (float)(((Texture)this.burger2texture).width) * Core.screenW;
+		this.burger2textureRect.width = this.burger2texture.width * Core.screenW;
 		
-		this.burger2textureRect.height = (float)(((Texture)this.burger2texture).height) * Core.screenH;
+		this.burger2textureRect.height = this.burger2texture.height * Core.screenH;
 		
 		this.burger2textureRect.x = this._px;
 		
 		this.burger2textureRect.y = this._py + 70f * Core.screenH;
 		
-		this.burger3textureRect.width = (float)(((Texture)this.burger3texture).width) * Core.screenW;
+		this.burger3textureRect.width = this.burger3texture.width * Core.screenW;
 		
-		this.burger3textureRect.height = (float)(((Texture)this.burger3texture).height) * Core.screenH;
+		this.burger3textureRect.height = this.burger3texture.height * Core.screenH;
 		
 		this.burger3textureRect.x = this._px;
 		
 		this.burger3textureRect.y = this._py;
 		
-		this._moveBurger1Rect.width = (float)(((Texture)this.burger2texture).width) * Core.screenW;
+		this._moveBurger1Rect.width = this.burger2texture.width * Core.screenW;
 		
-		this._moveBurger1Rect.height = (float)(((Texture)this.burger2texture).height) * Core.screenH;
+		this._moveBurger1Rect.height = this.burger2texture.height * Core.screenH;
 		
 		this._moveBurger1Rect.x = this._px;
 		
@@ -232,7 +232,7 @@ public class GrillClass : MonoBehaviour
 
 	private void OnGUI()
 	{
-		float num = 1f;
+		float scale = 1f;
 		
 		GUI.depth = 101;
 		
@@ -254,16 +254,16 @@ public class GrillClass : MonoBehaviour
 				// 1, then settles at 1.
 				if (this.burger1Progress <= 25f)
 				{
-					num = this.easeOutBack(this.burger1Progress, 0.1f, 0.9f, 25f);
+					scale = this.easeOutBack(this.burger1Progress, 0.1f, 0.9f, 25f);
 				}
 				else
 				{
-					num = 1f;
+					scale = 1f;
 				}
 				
 				// ScaleAroundPivot changes GUI.matrix, and the change stays in effect for later
 				// draws in this call.
-				GUIUtility.ScaleAroundPivot(new Vector2(num, num), new Vector2(this.burger1textureRect.x + this.burger1textureRect.width / 2f, this.burger1textureRect.y + this.burger1textureRect.height / 2f));
+				GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(this.burger1textureRect.x + this.burger1textureRect.width / 2f, this.burger1textureRect.y + this.burger1textureRect.height / 2f));
 				
 				GUI.DrawTexture(this.burger1textureRect, this.burger1texture);
 			}
@@ -333,14 +333,14 @@ public class GrillClass : MonoBehaviour
 			
 			if (this.burger2Progress <= 25f)
 			{
-				num = this.easeOutBack(this.burger2Progress, 0.1f, 0.9f, 25f);
+				scale = this.easeOutBack(this.burger2Progress, 0.1f, 0.9f, 25f);
 			}
 			else
 			{
-				num = 1f;
+				scale = 1f;
 			}
 
-			GUIUtility.ScaleAroundPivot(new Vector2(num, num), new Vector2(this.burger2textureRect.x + this.burger2textureRect.width / 2f, this.burger2textureRect.y + this.burger2textureRect.height / 2f));
+			GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(this.burger2textureRect.x + this.burger2textureRect.width / 2f, this.burger2textureRect.y + this.burger2textureRect.height / 2f));
 			
 			if (this.burger2Progress < this.firstSteptime)
 			{
@@ -428,13 +428,9 @@ public class GrillClass : MonoBehaviour
 
 	private float easeOutBack(float t, float b, float c, float d)
 	{
-		float num = 1.70158f;
-		float num2 = c;
-		float num3 = t / d - 1f;
-		float num4 = num3;
-		t = num4;
-		float num5 = num3;
-		return num2 * (num5 * t * ((num + 1f) * t + num) + 1f) + b;
+		float s = 1.70158f;
+		t = t / d - 1f;
+		return c * (t * t * ((s + 1f) * t + s) + 1f) + b;
 	}
 
 	/// <summary>
