@@ -50,7 +50,7 @@ public class BurgerObject : MonoBehaviour
 		}
 		if (_mouseDown)
 		{
-			transform.position = new Vector3((Input.mousePosition.x - (float)_mouseX) / scenneWidth, (Input.mousePosition.y - (float)_mouseY) / scenneHeight, transform.position.z);
+			transform.position = new Vector3((Input.mousePosition.x - _mouseX) / scenneWidth, (Input.mousePosition.y - _mouseY) / scenneHeight, transform.position.z);
 		}
 		if (Input.GetButtonUp("Fire1"))
 		{
@@ -69,17 +69,17 @@ public class BurgerObject : MonoBehaviour
 		// Moving to the origin first makes the child's world position below equal its local offset
 		// once it is parented.
 		transform.position = new Vector3(0f, 0f, 0f);
-		GameObject gameObject = new GameObject(RuntimeServices.op_Addition("Ingredient", _ingredientCount));
-		gameObject.AddComponent("GUITexture");
-		gameObject.transform.localScale = Vector3.zero;
-		gameObject.guiTexture.pixelInset = new Rect(0f, 0f, 128f, 128f);
-		gameObject.guiTexture.texture = Resources.Load((string)RuntimeServices.op_Addition("Ingredient", id)) as Texture2D;
+		GameObject ingredient = new GameObject(RuntimeServices.op_Addition("Ingredient", _ingredientCount));
+		ingredient.AddComponent("GUITexture");
+		ingredient.transform.localScale = Vector3.zero;
+		ingredient.guiTexture.pixelInset = new Rect(0f, 0f, 128f, 128f);
+		ingredient.guiTexture.texture = Resources.Load((string)RuntimeServices.op_Addition("Ingredient", id)) as Texture2D;
 		// Each layer sits 4 px higher with a larger z, so later ingredients draw over earlier
 		// ones.
-		gameObject.transform.position = new Vector3(0f, 4f * (float)_ingredientCount / scenneHeight, 110 + _ingredientCount);
-		gameObject.transform.parent = transform;
+		ingredient.transform.position = new Vector3(0f, 4f * _ingredientCount / scenneHeight, 110 + _ingredientCount);
+		ingredient.transform.parent = transform;
 		transform.position = new Vector3(128f / scenneWidth, -22f / scenneHeight, 112f);
-		_ingredients.Add(gameObject);
+		_ingredients.Add(ingredient);
 		ingredientsTypes.Add(id);
 		_ingredientCount++;
 	}
@@ -87,7 +87,7 @@ public class BurgerObject : MonoBehaviour
 	public virtual void destroyIngredients()
 	{
 		int length = _ingredients.length;
-		GameObject gameObject = null;
+		GameObject ingredient = null;
 		for (int i = 0; i < length; i++)
 		{
 			object obj = _ingredients[i];
@@ -95,12 +95,12 @@ public class BurgerObject : MonoBehaviour
 			{
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
-			gameObject = (GameObject)obj;
-			UnityEngine.Object.Destroy(gameObject);
+			ingredient = (GameObject)obj;
+			UnityEngine.Object.Destroy(ingredient);
 		}
 		// Types are reset too, because checkCustumers compares ingredientsTypes.
-		_ingredients = (Array)new object[0];
-		ingredientsTypes = (Array)new object[0];
+		_ingredients = new object[0];
+		ingredientsTypes = new object[0];
 		_ingredientCount = 0;
 		_bottomAvalible = true;
 		_topAvalible = true;

@@ -84,15 +84,11 @@ public class CoreClass : MonoBehaviour
 		}
 		if (Input.GetButtonDown("Fire1") && Input.mousePosition.x > 260f && Input.mousePosition.y < 120f)
 		{
-			int num;
-			int num2;
-			int num3;
 			// The panel is a 4-column grid at the lower right, with 50 px cells from x=260 and 60
 			// px rows down from y=120. A click at (370,50) gives column 2, row 1, id 2+1+4=7.
-			num = (int)((Input.mousePosition.x - 260f) / 50f);
-			num2 = (int)((120f - Input.mousePosition.y) / 60f);
-			num3 = num + 1 + num2 * 4;
-			addIngredient(num3);
+			int column = (int)((Input.mousePosition.x - 260f) / 50f);
+			int row = (int)((120f - Input.mousePosition.y) / 60f);
+			addIngredient(column + 1 + row * 4);
 		}
 	}
 
@@ -118,12 +114,11 @@ public class CoreClass : MonoBehaviour
 
 	public virtual void createCustomer()
 	{
-		CoreClass coreClass = this;
 		_activeLevel = _level1;
 		int length = _activeLevel.length;
 		for (int i = 0; i < length; i++)
 		{
-			coreClass.createCustomerWithLevel(_activeLevel, i);
+			createCustomerWithLevel(_activeLevel, i);
 		}
 	}
 
@@ -151,15 +146,14 @@ public class CoreClass : MonoBehaviour
 
 	private void createBurgerTypes()
 	{
-		CoreClass coreClass = this;
 		// Recipes list ingredient ids from bottom to top. Burger type n is entry n-1, because
 		// getBurgerType is 1-based.
-		coreClass.createBurgerType((Array)new int[3] { 2, 10, 1 });
-		coreClass.createBurgerType((Array)new int[4] { 2, 10, 4, 1 });
-		coreClass.createBurgerType((Array)new int[5] { 2, 10, 4, 3, 1 });
-		coreClass.createBurgerType((Array)new int[5] { 2, 10, 4, 8, 1 });
-		coreClass.createBurgerType((Array)new int[5] { 2, 10, 4, 10, 1 });
-		coreClass.createBurgerType((Array)new int[6] { 2, 10, 4, 10, 3, 1 });
+		createBurgerType(new int[3] { 2, 10, 1 });
+		createBurgerType(new int[4] { 2, 10, 4, 1 });
+		createBurgerType(new int[5] { 2, 10, 4, 3, 1 });
+		createBurgerType(new int[5] { 2, 10, 4, 8, 1 });
+		createBurgerType(new int[5] { 2, 10, 4, 10, 1 });
+		createBurgerType(new int[6] { 2, 10, 4, 10, 3, 1 });
 	}
 
 	private void createBurgerType(Array types)
@@ -179,12 +173,11 @@ public class CoreClass : MonoBehaviour
 
 	private void createLevel1()
 	{
-		CoreClass coreClass = this;
 		// The arguments are burger type, counter slot 0-2, start delay and patience, both in
 		// FixedUpdate ticks, and customer type.
-		coreClass.addCustomerToLevel(_level1, 1, 0, 30, 600, 1);
-		coreClass.addCustomerToLevel(_level1, 2, 1, 400, 600, 1);
-		coreClass.addCustomerToLevel(_level1, 3, 2, 700, 900, 1);
+		addCustomerToLevel(_level1, 1, 0, 30, 600, 1);
+		addCustomerToLevel(_level1, 2, 1, 400, 600, 1);
+		addCustomerToLevel(_level1, 3, 2, 700, 900, 1);
 	}
 
 	private void addCustomerToLevel(Array level, int burgerType, int targetPos, int startTime, int waitingTime, int customerType)
@@ -195,23 +188,22 @@ public class CoreClass : MonoBehaviour
 
 	private void createCustomerWithLevel(Array level, int customerId)
 	{
-		CoreClass coreClass = this;
 		object obj = level[customerId];
 		if (!(obj is Array))
 		{
 			obj = RuntimeServices.Coerce(obj, typeof(Array));
 		}
 		Array array = (Array)obj;
-		int num = RuntimeServices.UnboxInt32(array[0]);
-		int num2 = RuntimeServices.UnboxInt32(array[1]);
-		int num3 = RuntimeServices.UnboxInt32(array[2]);
-		int num4 = RuntimeServices.UnboxInt32(array[3]);
+		int burgerType = RuntimeServices.UnboxInt32(array[0]);
+		int targetPos = RuntimeServices.UnboxInt32(array[1]);
+		int startTime = RuntimeServices.UnboxInt32(array[2]);
+		int waitingTime = RuntimeServices.UnboxInt32(array[3]);
 		// Instances spawn at the right edge (x=1) and walk left to their slot.
 		CustomerObject customerObject = UnityEngine.Object.Instantiate(customer, new Vector3(1f, 0f, 0f), Quaternion.identity) as CustomerObject;
-		customerObject.targetXId = num2;
-		customerObject.startTime = num3;
-		customerObject.waitingTime = num4;
-		customerObject.setType(coreClass.getBurgerType(num), num);
+		customerObject.targetXId = targetPos;
+		customerObject.startTime = startTime;
+		customerObject.waitingTime = waitingTime;
+		customerObject.setType(getBurgerType(burgerType), burgerType);
 		_customersArray.Add(customerObject);
 	}
 

@@ -41,7 +41,7 @@ public class CustomerObject : MonoBehaviour
 
 	private GameObject _mouthObject;
 
-	private Array _burgerType = (Array)new int[3] { 2, 10, 1 };
+	private Array _burgerType = new int[3] { 2, 10, 1 };
 
 	private int _burgerId;
 
@@ -61,7 +61,6 @@ public class CustomerObject : MonoBehaviour
 
 	public virtual void Start()
 	{
-		CustomerObject customerObject = this;
 		// 140/480, the sprite width as a fraction. Height reuses the same fraction, which against
 		// scenneHeight is about 93 px.
 		width = 0.29166666f;
@@ -79,7 +78,7 @@ public class CustomerObject : MonoBehaviour
 			_targetX = 0.5416667f;
 			break;
 		}
-		customerObject.setMouth(_mouthType);
+		setMouth(_mouthType);
 	}
 
 	public virtual void setType(Array burgerType, int burgerId)
@@ -90,11 +89,11 @@ public class CustomerObject : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (waitingTime > 0f && _onTarget && !((float)_waitingTime >= waitingTime))
+		if (waitingTime > 0f && _onTarget && !(_waitingTime >= waitingTime))
 		{
 			// Progress drains from 1 to 0 as _waitingTime climbs. The guard avoids dividing by
 			// zero and hides the bar once waiting ends.
-			progress = 1f - (float)_waitingTime / waitingTime;
+			progress = 1f - _waitingTime / waitingTime;
 			GUI.DrawTexture(new Rect(transform.position.x * scenneWidth + 39f, progressPos.y - 57f, 55f, 8f), progressBarEmpty);
 			GUI.DrawTexture(new Rect(transform.position.x * scenneWidth + 39f, progressPos.y - 57f, 55f * Mathf.Clamp01(progress), 8f), progressBarFull);
 		}
@@ -106,7 +105,6 @@ public class CustomerObject : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		CustomerObject customerObject = this;
 		// Start delay: the customer stays idle until _startTime counts up to startTime.
 		if (startTime > _startTime)
 		{
@@ -126,17 +124,17 @@ public class CustomerObject : MonoBehaviour
 			if (_waitingTime == (int)Mathf.Floor(waitingTime * 0.45f))
 			{
 				_mouthType++;
-				customerObject.setMouth(_mouthType);
+				setMouth(_mouthType);
 			}
 			if (_waitingTime == (int)Mathf.Floor(waitingTime * 0.85f))
 			{
 				_mouthType++;
-				customerObject.setMouth(_mouthType);
+				setMouth(_mouthType);
 			}
 			_waitingTime++;
 			// Past its patience, or after being served, the customer walks left until it is fully
 			// off screen, then reports out to the core and is removed.
-			if ((float)_waitingTime <= waitingTime)
+			if (_waitingTime <= waitingTime)
 			{
 				return;
 			}
@@ -159,7 +157,7 @@ public class CustomerObject : MonoBehaviour
 		else
 		{
 			_onTarget = true;
-			customerObject.showBurger();
+			showBurger();
 		}
 	}
 
@@ -177,27 +175,26 @@ public class CustomerObject : MonoBehaviour
 
 	public virtual bool getBurger(BurgerObject burger)
 	{
-		CustomerObject customerObject = this;
 		if (!_onTarget)
 		{
 			return false;
 		}
-		if ((float)_waitingTime > waitingTime)
+		if (_waitingTime > waitingTime)
 		{
 			return false;
 		}
 		// The hit box in pixels is 140 px wide from the customer's x, with y strictly between 140
 		// and about 233.
-		float num = transform.position.x * scenneWidth;
-		float num2 = 140f;
-		float num3 = width * scenneWidth;
-		float num4 = height * scenneHeight;
-		if (!(num >= Input.mousePosition.x) && !(num + num3 <= Input.mousePosition.x) && !(num2 >= Input.mousePosition.y) && !(num2 + num4 <= Input.mousePosition.y))
+		float left = transform.position.x * scenneWidth;
+		float bottom = 140f;
+		float boxWidth = width * scenneWidth;
+		float boxHeight = height * scenneHeight;
+		if (!(left >= Input.mousePosition.x) && !(left + boxWidth <= Input.mousePosition.x) && !(bottom >= Input.mousePosition.y) && !(bottom + boxHeight <= Input.mousePosition.y))
 		{
 			// Jumping to waitingTime ends the wait. It hides the bar, makes later getBurger calls
 			// refuse, and starts the walk-out.
 			_waitingTime = waitingTime;
-			customerObject.calculatePrice(burger.ingredientsTypes);
+			calculatePrice(burger.ingredientsTypes);
 			return true;
 		}
 		return false;
@@ -221,9 +218,8 @@ public class CustomerObject : MonoBehaviour
 
 	private void calculatePrice(Array burgerTypes)
 	{
-		CustomerObject customerObject = this;
 		// A burger with more or fewer ingredients than the recipe never matches.
-		bool flag = burgerTypes.length == _burgerType.length;
+		bool matches = burgerTypes.length == _burgerType.length;
 		int length = _burgerType.length;
 		if (burgerTypes.length < _burgerType.length)
 		{
@@ -234,10 +230,10 @@ public class CustomerObject : MonoBehaviour
 		{
 			if (!RuntimeServices.EqualityOperator(_burgerType[i], burgerTypes[i]))
 			{
-				flag = false;
+				matches = false;
 			}
 		}
-		if (flag)
+		if (matches)
 		{
 			// Mouth 1 marks a matching order and mouth 3 a mismatch.
 			_mouthType = 1;
@@ -246,7 +242,7 @@ public class CustomerObject : MonoBehaviour
 		{
 			_mouthType = 3;
 		}
-		customerObject.setMouth(_mouthType);
+		setMouth(_mouthType);
 	}
 
 	public virtual void Main()

@@ -59,8 +59,8 @@ public class grill : MonoBehaviour
 		}
 		// Rows in the 0-110 px grill area are 36 px tall, counted from the top. y=80 gives slot 1,
 		// y=50 slot 2, and y=10 slot 3.
-		int num = (int)(3f - Mathf.Floor(Input.mousePosition.y / 36f));
-		if (num == 1 && (bool)burger1)
+		int slot = (int)(3f - Mathf.Floor(Input.mousePosition.y / 36f));
+		if (slot == 1 && burger1)
 		{
 			if (_burger1Time < _firstTime)
 			{
@@ -79,7 +79,7 @@ public class grill : MonoBehaviour
 			UnityEngine.Object.Destroy(burger1);
 			burger1 = null;
 		}
-		else if (num == 2 && (bool)burger2)
+		else if (slot == 2 && burger2)
 		{
 			if (_burger2Time < _firstTime)
 			{
@@ -97,7 +97,7 @@ public class grill : MonoBehaviour
 			UnityEngine.Object.Destroy(burger2);
 			burger2 = null;
 		}
-		else if (num == 3 && (bool)burger3)
+		else if (slot == 3 && burger3)
 		{
 			if (_burger3Time < _firstTime)
 			{
@@ -119,7 +119,7 @@ public class grill : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		if ((bool)burger1)
+		if (burger1)
 		{
 			_burger1Time++;
 			// The texture changes exactly on the threshold tick, matching the ingredient Update
@@ -133,7 +133,7 @@ public class grill : MonoBehaviour
 				burger1.guiTexture.texture = Resources.Load("Ingredient11") as Texture2D;
 			}
 		}
-		if ((bool)burger2)
+		if (burger2)
 		{
 			_burger2Time++;
 			if (_burger2Time == _firstTime)
@@ -145,7 +145,7 @@ public class grill : MonoBehaviour
 				burger2.guiTexture.texture = Resources.Load("Ingredient11") as Texture2D;
 			}
 		}
-		if ((bool)burger3)
+		if (burger3)
 		{
 			_burger3Time++;
 			if (_burger3Time == _firstTime)
@@ -162,32 +162,32 @@ public class grill : MonoBehaviour
 	public virtual void addBurger()
 	{
 		// With all three slots taken no patty is added.
-		if ((bool)burger1 && (bool)burger2 && (bool)burger3)
+		if (burger1 && burger2 && burger3)
 		{
 			return;
 		}
-		GameObject gameObject = new GameObject("burgerMeat");
-		gameObject.AddComponent("GUITexture");
-		gameObject.transform.localScale = Vector3.zero;
-		gameObject.guiTexture.pixelInset = new Rect(0f, 0f, 64f, 64f);
-		gameObject.guiTexture.texture = Resources.Load("Ingredient9") as Texture2D;
+		GameObject patty = new GameObject("burgerMeat");
+		patty.AddComponent("GUITexture");
+		patty.transform.localScale = Vector3.zero;
+		patty.guiTexture.pixelInset = new Rect(0f, 0f, 64f, 64f);
+		patty.guiTexture.texture = Resources.Load("Ingredient9") as Texture2D;
 		// The first free slot wins. Slot 1 sits highest, and z 210-212 keeps the slots layered.
 		if (!burger1)
 		{
-			burger1 = gameObject;
-			gameObject.transform.position = new Vector3(15f / scenneWidth, 50f / scenneHeight, 210f);
+			burger1 = patty;
+			patty.transform.position = new Vector3(15f / scenneWidth, 50f / scenneHeight, 210f);
 		}
 		else if (!burger2)
 		{
-			burger2 = gameObject;
-			gameObject.transform.position = new Vector3(50f / scenneWidth, 20f / scenneHeight, 211f);
+			burger2 = patty;
+			patty.transform.position = new Vector3(50f / scenneWidth, 20f / scenneHeight, 211f);
 		}
 		else if (!burger3)
 		{
-			burger3 = gameObject;
-			gameObject.transform.position = new Vector3(15f / scenneWidth, -10f / scenneHeight, 212f);
+			burger3 = patty;
+			patty.transform.position = new Vector3(15f / scenneWidth, -10f / scenneHeight, 212f);
 		}
-		gameObject.transform.parent = transform;
+		patty.transform.parent = transform;
 	}
 
 	public virtual void Main()
