@@ -111,7 +111,7 @@ namespace UnityEngine
 		/// <summary>The folder Resources.Load reads; Resources beside the program.</summary>
 		private static readonly string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
-		/// <summary>A .png as a Texture2D, a .wav as an AudioClip, an .xml or .txt as a TextAsset; null where none is.</summary>
+		/// <summary>A .png as a Texture2D, a .wav as an AudioClip, an .xml as a TextAsset; null where none is.</summary>
 		public static Object Load(string path)
 		{
 			Object asset;
@@ -128,9 +128,9 @@ namespace UnityEngine
 				int byteRate = BitConverter.ToInt32(wav, 28);
 				asset = new AudioClip { length = (float)(wav.Length - 44) / byteRate };
 			}
-			else if (File.Exists(file + ".xml") || File.Exists(file + ".txt"))
+			else if (File.Exists(file + ".xml"))
 			{
-				asset = new TextAsset { text = File.ReadAllText(File.Exists(file + ".xml") ? file + ".xml" : file + ".txt", Encoding.UTF8) };
+				asset = new TextAsset { text = File.ReadAllText(file + ".xml", Encoding.UTF8) };
 			}
 			else
 			{

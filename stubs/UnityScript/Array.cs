@@ -10,7 +10,7 @@ namespace UnityScript.Lang
 
 		public Array() { }
 
-		/// <summary>An Array holding a .NET array's elements, as (Array)new int[] { ... } makes.</summary>
+		/// <summary>An Array holding a .NET array's elements, as assigning new int[] { ... } to an Array makes.</summary>
 		public static implicit operator Array(System.Array source)
 		{
 			var a = new Array();
@@ -20,11 +20,7 @@ namespace UnityScript.Lang
 
 		public int length { get { return items.Count; } }
 
-		public object this[int index]
-		{
-			get { return items[index]; }
-			set { items[index] = value; }
-		}
+		public object this[int index] { get { return items[index]; } }
 
 		public void Add(object value) { items.Add(value); }
 
