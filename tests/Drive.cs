@@ -17,6 +17,14 @@ public static class Drive
 		Engine.Frame();
 	}
 
+	/// <summary>A coin of the given worth at the middle counter, tapped once it has popped in.</summary>
+	public static void TapCoin(int worth)
+	{
+		CoinClass.addCoin(2, 1, worth);
+		Frames(30);
+		Click(386, 250);
+	}
+
 	/// <summary>Whether the last frame drew an item that matches the pattern.</summary>
 	public static bool Shows(string pattern) { return Play.Shows(Engine.Listing.ToArray(), pattern); }
 

@@ -35,9 +35,7 @@ public class RuleTests
 		{
 			Drive.Level(2);
 			LevelsData.levelStars[1] = 0;
-			CoinClass.addCoin(2, 1, worth);
-			Drive.Frames(30);
-			Drive.Click(386, 250);
+			Drive.TapCoin(worth);
 			if (worth <= 12) CustomerGeneratorClass.INSTANCE.endLevel();
 			Drive.Frames(340);
 			Assert.Contains("label \"" + heading + "\" 238,20 335x52", Engine.Listing);
@@ -55,15 +53,11 @@ public class RuleTests
 		{
 			Drive.Level(2);
 			LevelsData.levelStars[1] = 0;
-			CoinClass.addCoin(2, 1, 13);
-			Drive.Frames(30);
-			Drive.Click(386, 250);
+			Drive.TapCoin(13);
 			Drive.Frames(340);
 			Drive.Click(413, 328);
 			Drive.Frames(60);
-			CoinClass.addCoin(2, 1, 9);
-			Drive.Frames(30);
-			Drive.Click(386, 250);
+			Drive.TapCoin(9);
 			CustomerGeneratorClass.INSTANCE.endLevel();
 			Drive.Frames(340);
 			Assert.Equal(1, Engine.Listing.Count(l => l.StartsWith("texture \"Star\"")));
@@ -78,17 +72,13 @@ public class RuleTests
 		Play.Isolated(() =>
 		{
 			Drive.Level(1);
-			CoinClass.addCoin(2, 1, 5);
-			Drive.Frames(30);
-			Drive.Click(386, 250);
+			Drive.TapCoin(5);
 			Drive.Frames(340);
 			Drive.Click(413, 328);
 			Drive.Click(413, 328);
 			Drive.Frames(400);
 			Assert.Equal(1, Engine.Listing.Count(l => l.StartsWith("texture \"Customers/Medium/Face\"")));
-			CoinClass.addCoin(2, 1, 5);
-			Drive.Frames(30);
-			Drive.Click(386, 250);
+			Drive.TapCoin(5);
 			Drive.Frames(340);
 			Drive.Click(528, 328);
 			Drive.Click(528, 328);
